@@ -83,7 +83,12 @@ internal partial class Module1
         jbv(a, &node);
     }
     unsafe internal static bool jbk(StorageHeaderState* a, uint nodeID, NodeDataObject* node) {
-        return CopyOut(Admin(a).Nodes.Values.Where(n => n.NodeID == nodeID), node, Copy);
+        NodeDataObject kept;
+        if (!Admin(a).Nodes.TryGetValue(nodeID, out kept)) {
+            return false;
+        }
+        *node = Copy(kept);
+        return true;
     }
     unsafe internal static bool jbl(StorageHeaderState* a, ce* hostName, NodeDataObject* node) {
         string host = Str(*hostName);
@@ -162,7 +167,12 @@ internal partial class Module1
         Admin(a).TaskResults[taskId] = *param;
     }
     unsafe internal static bool iuu(StorageHeaderState* a, uint taskId, NativeRecordSix* result) {
-        return CopyOut(Admin(a).TaskResults.Where(r => r.Key == taskId).Select(r => r.Value), result, Copy);
+        NativeRecordSix kept;
+        if (!Admin(a).TaskResults.TryGetValue(taskId, out kept)) {
+            return false;
+        }
+        *result = kept;
+        return true;
     }
     unsafe internal static void iuw(StorageHeaderState* a, uint taskId, isotime* startTime, isotime* endTime) {
         ScheduledTask task = Admin(a).Tasks[taskId];
