@@ -105,6 +105,7 @@ public unsafe class Module1Tests
         Module1.RollbackTransaction(&c[1]);
         var thrown = Assert.Throws<DataException>(() => Module1.CommitTransaction(&c[2]));
         Assert.Same(failing.Failure, thrown);
+        Module1.RollbackTransaction(&c[2]);
         for (int i = 0; i < 3; i++) {
             Assert.Null(Module1.GetTransactionFromHandle((QueueCell*)&c[i]));
             Module1.FreeTransactionHandle((QueueCell*)&c[i]);

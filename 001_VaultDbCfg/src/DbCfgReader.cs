@@ -19,17 +19,16 @@ namespace VaultDbCfg
             string configPath;
             try
             {
-                var localMachine = RegistryKey.OpenBaseKey(
-                    RegistryHive.LocalMachine, RegistryView.Registry64);
+                using (var localMachine = RegistryKey.OpenBaseKey(
+                    RegistryHive.LocalMachine, RegistryView.Registry64))
+                using (var logicals = localMachine.OpenSubKey(
+                    @"Software\TalviVel\InfoStage\Director\Logicals"))
+                {
+                    if (logicals == null)
+                        return;
 
-                var logicals = localMachine.OpenSubKey(
-                    @"Software\TalviVel\InfoStage\Director\Logicals");
-                if (logicals == null)
-                    return;
-
-                configPath = (string)logicals.GetValue("VV_CONF");
-                logicals.Close();
-                localMachine.Close();
+                    configPath = (string)logicals.GetValue("VV_CONF");
+                }
             }
             catch (Exception)
             {
@@ -55,9 +54,9 @@ namespace VaultDbCfg
                         // Splits only at the first '=', so a value may itself contain '='; lines
                         // without one are skipped.
                         var fforms = line.Split(new char[] { '=' }, 2);
-                        // A repeated key makes Add throw, escaping the constructor.
+                        // A repeated key keeps its last value.
                         if (fforms.Count() == 2)
-                            fields.Add(fforms[0], fforms[1]);
+                            fields[fforms[0]] = fforms[1];
                     }
                 }
 

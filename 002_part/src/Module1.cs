@@ -399,22 +399,19 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The target is cleared on both paths, so after this call the handle never refers to the
-    /// finished transaction. On failure it is cleared before iig sees the exception, so a later
-    /// Rollback reads null rather than the failed transaction.
+    /// The target is cleared after a commit. On failure it is kept when iig sees the exception, so a
+    /// later Rollback still reaches the failed transaction.
     /// </summary>
     unsafe internal static void CommitTransaction(SQLClient.cz.SQLTransaction *a) {
         try {
             ReadTransactionFromHandle((QueueCell*)a).Commit();
             SetTransactionHandleTarget((QueueCell*)a, null);
         } catch (System.Exception e) {
-            SetTransactionHandleTarget((QueueCell*)a, null);
             iig(e);
         }
     }
     /// <summary>
-    /// Same order as CommitTransaction: the handle is cleared even when Rollback throws, then the
-    /// exception goes to iig.
+    /// The handle is cleared even when Rollback throws, then the exception goes to iig.
     /// </summary>
     unsafe internal static void RollbackTransaction(SQLClient.cz.SQLTransaction *a) {
         try {
