@@ -26,7 +26,7 @@ internal partial class Module1
     [SecurityCriticalAttribute()]
     unsafe internal static TokenCell* SetCommandHandleTarget(TokenCell *a, System.Data.SqlClient.SqlCommand t) {
         GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Target = (object)t;
+        new_local.Target = t;
         return a;
     }
 
@@ -96,7 +96,7 @@ internal partial class Module1
     [SecurityCriticalAttribute()]
     unsafe internal static TokenCellAlt* SetReaderHandleTarget(TokenCellAlt *a, System.Data.SqlClient.SqlDataReader t) {
         GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Target = (object)t;
+        new_local.Target = t;
         return a;
     }
     [SecuritySafeCriticalAttribute()]
@@ -113,9 +113,7 @@ internal partial class Module1
     [SpecialNameAttribute()]
     unsafe internal static ResourceHandle* CopyConnectionHandle(ResourceHandle *a, ResourceHandle *r) {
         GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)r);
-        System.IntPtr handleTmp;
-        handleTmp = (IntPtr)GCHandle.Alloc(new_local.Target);
-        *(long*)a = (long)handleTmp;
+        *(long*)a = (long)(IntPtr)GCHandle.Alloc(new_local.Target);
         return a;
     }
     [SecurityCriticalAttribute()]
@@ -195,9 +193,7 @@ internal partial class Module1
     [SpecialNameAttribute()]
     unsafe internal static ScopeGuard* CopyDataReaderHandle(ScopeGuard *a, ScopeGuard *r) {
         GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)r);
-        System.IntPtr handleTmp;
-        handleTmp = (IntPtr)GCHandle.Alloc(new_local.Target);
-        *(long*)a = (long)handleTmp;
+        *(long*)a = (long)(IntPtr)GCHandle.Alloc(new_local.Target);
         return a;
     }
     [SecuritySafeCriticalAttribute()]
@@ -213,7 +209,7 @@ internal partial class Module1
     [SecurityCriticalAttribute()]
     unsafe internal static ScopeGuard* SetDataReaderHandleTarget(ScopeGuard *a, System.Data.IDataReader t) {
         GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Target = (object)t;
+        new_local.Target = t;
         return a;
     }
 
@@ -224,8 +220,8 @@ internal partial class Module1
     /// </summary>
     unsafe internal static void *ReleaseStdStringObject(NativeCppLayouts.ce *a, uint A_0) {
         nps(a);
-        if (((uint)(A_0 & 1)) != 0) {
-            delete((void*)a);
+        if ((A_0 & 1) != 0) {
+            delete(a);
         }
         return a;
     }
@@ -236,8 +232,8 @@ internal partial class Module1
     /// </summary>
     unsafe internal static void *ReleaseStdListObject(NativeCppLayouts.ll *a, uint A_0) {
         nps((NativeCppLayouts.ce*)a);
-        if (((uint)(A_0 & 1)) != 0) {
-            delete((void*)a);
+        if ((A_0 & 1) != 0) {
+            delete(a);
         }
         return a;
     }
@@ -303,7 +299,7 @@ internal partial class Module1
     /// equivalent for ordering.
     /// </summary>
     unsafe internal static bool IsLessIgnoreCase(ci_less.nocase_compare *a, byte *c1, byte *c2) {
-        return ((int)tolower((int)*c1) < (int)tolower((int)*c2));
+        return tolower(*c1) < tolower(*c2);
     }
 
     unsafe internal static void ReleaseLocaleNodeFacet(NativeCppLayouts.ic *a) {
@@ -453,7 +449,7 @@ internal partial class Module1
     [SecurityCriticalAttribute()]
     unsafe internal static QueueCell* SetTransactionHandleTarget(QueueCell *a, System.Data.IDbTransaction t) {
         GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Target = (object)t;
+        new_local.Target = t;
         return a;
     }
     [SecuritySafeCriticalAttribute()]
@@ -479,16 +475,14 @@ internal partial class Module1
     /// on an empty or zeroed cell, or the old handle stays allocated.
     /// </summary>
     unsafe internal static ResourceHandle* CreateConnectionHandle(ResourceHandle *a, System.Data.SqlClient.SqlConnection t) {
-        IntPtr handleTmp;
-        handleTmp = (IntPtr) GCHandle.Alloc((object)t);
-        *(long*)a = (long)handleTmp;
+        *(long*)a = (long)(IntPtr)GCHandle.Alloc(t);
         return a;
     }
     [DebuggerStepThroughAttribute()]
     [SecurityCriticalAttribute()]
     unsafe internal static ResourceHandle* SetConnectionHandleTarget(ResourceHandle *a, System.Data.SqlClient.SqlConnection t) {
         GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Target = (object)t;
+        new_local.Target = t;
         return a;
     }
     [SecuritySafeCriticalAttribute()]
@@ -518,8 +512,8 @@ internal partial class Module1
     /// </summary>
     unsafe internal static void *ReleaseMnObject(NativeCppLayouts.mn *a, uint A_0) {
         jfc(a);
-        if (((uint)(A_0 & 1)) != 0) {
-            delete((void*)a);
+        if ((A_0 & 1) != 0) {
+            delete(a);
         }
         return a;
     }
@@ -535,8 +529,8 @@ internal partial class Module1
     }
     unsafe internal static void *ReleaseMtObject(NativeCppLayouts.mt *a, uint A_0) {
         nps((NativeCppLayouts.ce*)a);
-        if (((uint)(A_0 & 1)) != 0) {
-            delete((void*)a);
+        if ((A_0 & 1) != 0) {
+            delete(a);
         }
         return a;
     }
@@ -549,8 +543,8 @@ internal partial class Module1
     /// </summary>
     unsafe internal static void *DeleteTableAccessStats(DataObjects.TableAccessStatsDataObject *a, uint A_0) {
         nps(((NativeCppLayouts.ce*)a));
-        if (((uint)(A_0 & 1)) != 0) {
-            delete((void*)a);
+        if ((A_0 & 1) != 0) {
+            delete(a);
         }
         return a;
     }
@@ -560,8 +554,8 @@ internal partial class Module1
     /// </summary>
     unsafe internal static void *DeleteScheduledTask(ScheduledTask *a, uint A_0) {
         nvm(a);
-        if (((uint)(A_0 & 1)) != 0) {
-            delete((void*)a);
+        if ((A_0 & 1) != 0) {
+            delete(a);
         }
         return a;
     }
