@@ -147,8 +147,8 @@ internal partial class Module1
     /// Copies the locale through npc and returns the destination so assignments can be chained.
     /// </summary>
     [SpecialNameAttribute()]
-    unsafe internal static boost.algorithm.is_iequal* AssignIEqualLocale(boost.algorithm.is_iequal *a, boost.algorithm.is_iequal *A_0) {
-        npc(((NativeCppLayouts.locale*)a), ((NativeCppLayouts.locale*)A_0));
+    unsafe internal static boost.algorithm.is_iequal* AssignIEqualLocale(boost.algorithm.is_iequal *a, boost.algorithm.is_iequal *source) {
+        npc(((NativeCppLayouts.locale*)a), ((NativeCppLayouts.locale*)source));
         return a;
     }
     [DebuggerStepThroughAttribute()]
@@ -214,25 +214,25 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Bit 0 of A_0 chooses whether the object's own memory is deleted after its contents are
+    /// Bit 0 of flags chooses whether the object's own memory is deleted after its contents are
     /// released. For example, 1 or 3 releases and deletes, 0 or 2 only releases. The same pointer
     /// is returned in both cases.
     /// </summary>
-    unsafe internal static void *ReleaseStdStringObject(NativeCppLayouts.ce *a, uint A_0) {
+    unsafe internal static void *ReleaseStdStringObject(NativeCppLayouts.ce *a, uint flags) {
         nps(a);
-        if ((A_0 & 1) != 0) {
+        if ((flags & 1) != 0) {
             delete(a);
         }
         return a;
     }
 
     /// <summary>
-    /// The list shares the ce release path through nps. The rule for bit 0 of A_0 matches
+    /// The list shares the ce release path through nps. The rule for bit 0 of flags matches
     /// ReleaseStdStringObject.
     /// </summary>
-    unsafe internal static void *ReleaseStdListObject(NativeCppLayouts.ll *a, uint A_0) {
+    unsafe internal static void *ReleaseStdListObject(NativeCppLayouts.ll *a, uint flags) {
         nps((NativeCppLayouts.ce*)a);
-        if ((A_0 & 1) != 0) {
+        if ((flags & 1) != 0) {
             delete(a);
         }
         return a;
@@ -508,11 +508,11 @@ internal partial class Module1
         nps(((NativeCppLayouts.ce*)a));
     }
     /// <summary>
-    /// jfc releases the contents, then bit 0 of A_0 decides deletion as in ReleaseStdStringObject.
+    /// jfc releases the contents, then bit 0 of flags decides deletion as in ReleaseStdStringObject.
     /// </summary>
-    unsafe internal static void *ReleaseMnObject(NativeCppLayouts.mn *a, uint A_0) {
+    unsafe internal static void *ReleaseMnObject(NativeCppLayouts.mn *a, uint flags) {
         jfc(a);
-        if ((A_0 & 1) != 0) {
+        if ((flags & 1) != 0) {
             delete(a);
         }
         return a;
@@ -527,9 +527,9 @@ internal partial class Module1
     unsafe internal static void ReleaseSpCountedGh(boost.detail.gh *a) {
         nwz(((boost.detail.sp_counted_base*)a));
     }
-    unsafe internal static void *ReleaseMtObject(NativeCppLayouts.mt *a, uint A_0) {
+    unsafe internal static void *ReleaseMtObject(NativeCppLayouts.mt *a, uint flags) {
         nps((NativeCppLayouts.ce*)a);
-        if ((A_0 & 1) != 0) {
+        if ((flags & 1) != 0) {
             delete(a);
         }
         return a;
@@ -538,12 +538,12 @@ internal partial class Module1
         nps((NativeCppLayouts.ce*)a);
     }
     /// <summary>
-    /// For example, A_0 = 1 frees the memory, and A_0 = 0 leaves it for an owner that holds the
+    /// For example, flags = 1 frees the memory, and flags = 0 leaves it for an owner that holds the
     /// object inline.
     /// </summary>
-    unsafe internal static void *DeleteTableAccessStats(DataObjects.TableAccessStatsDataObject *a, uint A_0) {
+    unsafe internal static void *DeleteTableAccessStats(DataObjects.TableAccessStatsDataObject *a, uint flags) {
         nps(((NativeCppLayouts.ce*)a));
-        if ((A_0 & 1) != 0) {
+        if ((flags & 1) != 0) {
             delete(a);
         }
         return a;
@@ -552,9 +552,9 @@ internal partial class Module1
     /// nvm releases the task's contents before any delete, so the memory is still valid while it
     /// runs.
     /// </summary>
-    unsafe internal static void *DeleteScheduledTask(ScheduledTask *a, uint A_0) {
+    unsafe internal static void *DeleteScheduledTask(ScheduledTask *a, uint flags) {
         nvm(a);
-        if ((A_0 & 1) != 0) {
+        if ((flags & 1) != 0) {
             delete(a);
         }
         return a;
@@ -624,15 +624,15 @@ internal partial class Module1
     }
     
     /// <summary>
-    /// Copies nothing from A_0 and returns the destination unchanged.
+    /// Copies nothing from source and returns the destination unchanged.
     /// </summary>
-    unsafe internal static DatabaseInterfaces.IBackupFactory* AssignBackupFactory(DatabaseInterfaces.IBackupFactory *a, DatabaseInterfaces.IBackupFactory *A_0) {
+    unsafe internal static DatabaseInterfaces.IBackupFactory* AssignBackupFactory(DatabaseInterfaces.IBackupFactory *a, DatabaseInterfaces.IBackupFactory *source) {
         return a;
     }
     /// <summary>
     /// Like AssignBackupFactory, this is a no-op assignment.
     /// </summary>
-    unsafe internal static DatabaseInterfaces.IDBDiagnosticsFactory* AssignDiagnosticsFactory(DatabaseInterfaces.IDBDiagnosticsFactory *a, DatabaseInterfaces.IDBDiagnosticsFactory *A_0) {
+    unsafe internal static DatabaseInterfaces.IDBDiagnosticsFactory* AssignDiagnosticsFactory(DatabaseInterfaces.IDBDiagnosticsFactory *a, DatabaseInterfaces.IDBDiagnosticsFactory *source) {
         return a;
     }
 

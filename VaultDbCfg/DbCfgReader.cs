@@ -53,10 +53,10 @@ namespace VaultDbCfg
                         string line = reader.ReadLine();
                         // Splits only at the first '=', so a value may itself contain '='; lines
                         // without one are skipped.
-                        var fforms = line.Split(new char[] { '=' }, 2);
+                        var keyAndValue = line.Split(new char[] { '=' }, 2);
                         // A repeated key keeps its last value.
-                        if (fforms.Count() == 2)
-                            fields[fforms[0]] = fforms[1];
+                        if (keyAndValue.Count() == 2)
+                            fields[keyAndValue[0]] = keyAndValue[1];
                     }
                 }
 
