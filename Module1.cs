@@ -13,8 +13,8 @@ internal partial class Module1
         // The handle lives as a 64-bit value in the first eight bytes of the cell. Zeroing it
         // after Free leaves the cell holding no freed handle; a second call then turns zero into a
         // GCHandle and Free throws InvalidOperationException.
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Free();
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        handle.Free();
         *(long*)a = 0L;
     }
     /// <summary>
@@ -25,8 +25,8 @@ internal partial class Module1
     [DebuggerStepThroughAttribute()]
     [SecurityCriticalAttribute()]
     unsafe internal static TokenCell* SetCommandHandleTarget(TokenCell *a, System.Data.SqlClient.SqlCommand t) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Target = t;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        handle.Target = t;
         return a;
     }
 
@@ -36,8 +36,8 @@ internal partial class Module1
     /// </summary>
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.SqlClient.SqlCommand GetCommandFromHandle(TokenCell *a) {
-      GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-      return (System.Data.SqlClient.SqlCommand) new_local.Target;
+      GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+      return (System.Data.SqlClient.SqlCommand) handle.Target;
     }
 
     /// <summary>
@@ -45,8 +45,8 @@ internal partial class Module1
     /// </summary>
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.SqlClient.SqlCommand ReadCommandFromHandle(TokenCell *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        return ((System.Data.SqlClient.SqlCommand)new_local.Target);
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        return ((System.Data.SqlClient.SqlCommand)handle.Target);
     }
 
     /// <summary>
@@ -56,8 +56,8 @@ internal partial class Module1
     [DebuggerStepThroughAttribute()]
     [SecurityCriticalAttribute()]
     unsafe internal static void FreeReaderHandle(TokenCellAlt *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Free();
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        handle.Free();
         *(long*)a = 0L;
     }
     /// <summary>
@@ -66,8 +66,8 @@ internal partial class Module1
     [DebuggerStepThroughAttribute()]
     [SecurityCriticalAttribute()]
     unsafe internal static void FreeDbCommandHandle(HandleCell *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Free();
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        handle.Free();
         *(long*)a = 0L;
     }
     /// <summary>
@@ -75,18 +75,18 @@ internal partial class Module1
     /// </summary>
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.SqlClient.SqlDataReader GetReaderFromHandle(TokenCellAlt *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        return ((System.Data.SqlClient.SqlDataReader)new_local.Target);
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        return ((System.Data.SqlClient.SqlDataReader)handle.Target);
     }
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.IDbCommand GetDbCommandFromHandle(HandleCell *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        return (System.Data.IDbCommand) new_local.Target;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        return (System.Data.IDbCommand) handle.Target;
     }
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.IDbCommand ReadDbCommandFromHandle(HandleCell *a) {
-      GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-      return (System.Data.IDbCommand) new_local.Target;
+      GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+      return (System.Data.IDbCommand) handle.Target;
     }
     /// <summary>
     /// The reader is swapped in place, so copies made by CopyDataReaderHandle elsewhere keep their
@@ -95,14 +95,14 @@ internal partial class Module1
     [DebuggerStepThroughAttribute()]
     [SecurityCriticalAttribute()]
     unsafe internal static TokenCellAlt* SetReaderHandleTarget(TokenCellAlt *a, System.Data.SqlClient.SqlDataReader t) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Target = t;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        handle.Target = t;
         return a;
     }
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.SqlClient.SqlDataReader ReadReaderFromHandle(TokenCellAlt *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        return ((System.Data.SqlClient.SqlDataReader)new_local.Target);
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        return ((System.Data.SqlClient.SqlDataReader)handle.Target);
     }
 
     /// <summary>
@@ -112,22 +112,22 @@ internal partial class Module1
     /// </summary>
     [SpecialNameAttribute()]
     unsafe internal static ResourceHandle* CopyConnectionHandle(ResourceHandle *a, ResourceHandle *r) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)r);
-        *(long*)a = (long)(IntPtr)GCHandle.Alloc(new_local.Target);
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)r);
+        *(long*)a = (long)(IntPtr)GCHandle.Alloc(handle.Target);
         return a;
     }
     [SecurityCriticalAttribute()]
     [DebuggerStepThroughAttribute()]
     unsafe internal static void FreeConnectionHandle(ResourceHandle *a) {
-      GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-      new_local.Free();
+      GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+      handle.Free();
       *(long*)a = 0L;
     }
   
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.SqlClient.SqlConnection GetConnectionFromHandle(ResourceHandle *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        return (System.Data.SqlClient.SqlConnection)new_local.Target;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        return (System.Data.SqlClient.SqlConnection)handle.Target;
     }
 
     /// <summary>
@@ -154,8 +154,8 @@ internal partial class Module1
     [DebuggerStepThroughAttribute()]
     [SecurityCriticalAttribute()]
     unsafe internal static void FreeDbConnectionHandle(HandleCellAlt *a) {
-      GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-      new_local.Free();
+      GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+      handle.Free();
       *(long*)a = 0L;
     }
 
@@ -171,19 +171,19 @@ internal partial class Module1
 
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.IDbConnection GetDbConnectionFromHandle(HandleCellAlt *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        return (System.Data.IDbConnection)new_local.Target;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        return (System.Data.IDbConnection)handle.Target;
     }
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.IDbConnection ReadDbConnectionFromHandle(HandleCellAlt *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        return (System.Data.IDbConnection)new_local.Target;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        return (System.Data.IDbConnection)handle.Target;
     }
     [DebuggerStepThroughAttribute()]
     [SecurityCriticalAttribute()]
     unsafe internal static void FreeDataReaderHandle(ScopeGuard *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Free();
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        handle.Free();
         *(long*)a = 0L;
     }
     /// <summary>
@@ -192,14 +192,14 @@ internal partial class Module1
     /// </summary>
     [SpecialNameAttribute()]
     unsafe internal static ScopeGuard* CopyDataReaderHandle(ScopeGuard *a, ScopeGuard *r) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)r);
-        *(long*)a = (long)(IntPtr)GCHandle.Alloc(new_local.Target);
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)r);
+        *(long*)a = (long)(IntPtr)GCHandle.Alloc(handle.Target);
         return a;
     }
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.IDataReader GetDataReaderInterface(ScopeGuard *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        return (System.Data.IDataReader)new_local.Target;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        return (System.Data.IDataReader)handle.Target;
     }
     /// <summary>
     /// The handle must already be allocated; giving null clears the reference and leaves the handle
@@ -208,8 +208,8 @@ internal partial class Module1
     [DebuggerStepThroughAttribute()]
     [SecurityCriticalAttribute()]
     unsafe internal static ScopeGuard* SetDataReaderHandleTarget(ScopeGuard *a, System.Data.IDataReader t) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Target = t;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        handle.Target = t;
         return a;
     }
 
@@ -437,8 +437,8 @@ internal partial class Module1
     [SecurityCriticalAttribute()]
     [DebuggerStepThroughAttribute()]
     unsafe internal static void FreeTransactionHandle(QueueCell *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Free();
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        handle.Free();
         *(long*)a = 0L;
     }
     /// <summary>
@@ -448,22 +448,22 @@ internal partial class Module1
     [DebuggerStepThroughAttribute()]
     [SecurityCriticalAttribute()]
     unsafe internal static QueueCell* SetTransactionHandleTarget(QueueCell *a, System.Data.IDbTransaction t) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Target = t;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        handle.Target = t;
         return a;
     }
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.IDbTransaction GetTransactionFromHandle(QueueCell *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        return (System.Data.IDbTransaction)new_local.Target;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        return (System.Data.IDbTransaction)handle.Target;
     }
     /// <summary>
     /// Same read as GetTransactionFromHandle; returns null after a commit or rollback.
     /// </summary>
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.IDbTransaction ReadTransactionFromHandle(QueueCell *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        return (System.Data.IDbTransaction)new_local.Target;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        return (System.Data.IDbTransaction)handle.Target;
     }
 
     unsafe internal static void ReleaseFiObject(NativeCppLayouts.fi *a) {
@@ -481,14 +481,14 @@ internal partial class Module1
     [DebuggerStepThroughAttribute()]
     [SecurityCriticalAttribute()]
     unsafe internal static ResourceHandle* SetConnectionHandleTarget(ResourceHandle *a, System.Data.SqlClient.SqlConnection t) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        new_local.Target = t;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        handle.Target = t;
         return a;
     }
     [SecuritySafeCriticalAttribute()]
     unsafe internal static System.Data.SqlClient.SqlConnection GetSqlConnectionFromHandle(ResourceHandle *a) {
-        GCHandle new_local = (GCHandle)new System.IntPtr(*(long*)a);
-        return (System.Data.SqlClient.SqlConnection)new_local.Target;
+        GCHandle handle = (GCHandle)new System.IntPtr(*(long*)a);
+        return (System.Data.SqlClient.SqlConnection)handle.Target;
     }
     unsafe internal static void ReleaseFrObject(NativeCppLayouts.fr *a) {
         nur((NativeCppLayouts.fv*)a);
