@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 
-// Module Module1
 internal partial class Module1
 {
     [DebuggerStepThroughAttribute()]
